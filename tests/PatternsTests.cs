@@ -64,7 +64,6 @@ namespace patterns.Tests
             subject.SetSubjectsState(1);
             watcher.Subscribe(subject);
             watcher.Unsubscribe();
-            watcher.Unsubscribe();
             subject.SetSubjectsState(2);
             Assert.Equal(new[] { 1 }, watcher.Seen);
         }
